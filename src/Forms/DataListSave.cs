@@ -223,7 +223,7 @@ namespace Forms
 
         private DataTable LoadDataInfo(string id)
         {
-            using (var con = new SQLiteConnection(DBInfo.DBConnection(mDB, "<database-password>")))
+            using (var con = new SQLiteConnection(DBInfo.DBConnection(mDB)))
             {
                 con.Open();
                 using (var cmd = new SQLiteCommand(con))

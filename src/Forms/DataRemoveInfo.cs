@@ -15,7 +15,6 @@ namespace Forms
     /// </summary>
     public class DataRemoveInfo : Form
     {
-        const string mPass = "DB_PASSWORD_PLACEHOLDER";
         private DataTable mDT = null;
         private string mDB = string.Empty;
 
@@ -31,7 +30,7 @@ namespace Forms
             // An empty id list marks the dialog as cancelled before anything is shown.
             if (string.IsNullOrEmpty(mInfo)) { this.DialogResult = DialogResult.Cancel; }
 
-            using (SQLiteConnection conn = new SQLiteConnection(Classes.DBInfo.DBConnection(mDB, mPass)))
+            using (SQLiteConnection conn = new SQLiteConnection(Classes.DBInfo.DBConnection(mDB)))
             {
                 conn.Open();
                 using (SQLiteCommand comm = new SQLiteCommand(conn))

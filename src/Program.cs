@@ -1,0 +1,1 @@
+namespace Forms { static class Program { static void Main() { } } }
