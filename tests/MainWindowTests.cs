@@ -73,19 +73,6 @@ public class MainWindowTests : IDisposable
         return ids;
     }
 
-    private static void AddVersion(long idd)
-    {
-        using (SQLiteConnection con = new SQLiteConnection(DBInfo.DBConnection(DBInfo.DFC)))
-        {
-            con.Open();
-            using (SQLiteCommand cmd = new SQLiteCommand("INSERT INTO [data] ([idd], [dn], [dd], [dv]) VALUES (@idd, 'set', 'set (v1)', '1');", con))
-            {
-                cmd.Parameters.AddWithValue("@idd", idd);
-                cmd.ExecuteNonQuery();
-            }
-        }
-    }
-
     [Fact]
     public void RemoveDeletesOnlyTheChosenRowsAndASecondStartKeepsTheRest()
     {
@@ -94,9 +81,13 @@ public class MainWindowTests : IDisposable
             first.Show();
             Assert.Equal(0, Find<ListViewX>(first).VirtualListSize);
         }
-        AddVersion(1000);
-        AddVersion(2000);
-        AddVersion(3000);
+        using (ReaderTests files = new ReaderTests())
+        {
+            StoreTests.Insert(DBInfo.DFC, DBMode.DF, files.Write("v1.dat", ReaderTests.NFO));
+            StoreTests.Insert(DBInfo.DFC, DBMode.DF, files.Write("v2.dat", ReaderTests.NFO.Replace("1a2b3c4d", "99999999").Replace("version 1", "version 2")));
+            StoreTests.Insert(DBInfo.DFC, DBMode.DF, files.Write("v3.dat", ReaderTests.NFO.Replace("version 1", "version 3")));
+        }
+        List<long> versions = Versions(DBInfo.DFC);
 
         using (DataMainInfo main = new DataMainInfo())
         {
@@ -112,6 +103,9 @@ public class MainWindowTests : IDisposable
             Assert.Equal(2, listed);
             Assert.Equal(1, lvx.VirtualListSize);
         }
-        Assert.Equal(new long[] { 2000 }, Versions(DBInfo.DFC));
+        Assert.Equal(new[] { versions[1] }, Versions(DBInfo.DFC));
+        Assert.Equal(4, StoreTests.Count(DBInfo.DFC, "SELECT COUNT(*) FROM [info] WHERE [idd] = " + versions[1] + ";"));
+        Assert.Equal(4, StoreTests.Count(DBInfo.DFC, "SELECT COUNT(*) FROM [info];"));
+        Assert.Equal(4, StoreTests.Count(DBInfo.DFC, "SELECT COUNT(*) FROM [hash];"));
     }
 }

@@ -128,6 +128,11 @@ namespace Classes
                         sql.ExecuteNonQuery();
                         sql.CommandText = "CREATE INDEX [idx_ht] ON [hash] ([ht]);";
                         sql.ExecuteNonQuery();
+                        // One row for each ROM and disk of each stored version.
+                        sql.CommandText = "CREATE TABLE [info] ([idd] INTEGER NOT NULL, [idg] INTEGER NOT NULL, [idf] INTEGER NOT NULL, [idh] INTEGER NOT NULL);";
+                        sql.ExecuteNonQuery();
+                        sql.CommandText = "CREATE INDEX [idx_id] ON [info] ([idd]);";
+                        sql.ExecuteNonQuery();
                         trs.Commit();
                     }
 
@@ -150,7 +155,7 @@ namespace Classes
                     using (SQLiteTransaction trs = con.BeginTransaction())
                     {
                         // The same layout as DBCreateDF, with an extra [ds] column in [data] and
-                        // an extra [soft] table.
+                        // an extra [soft] table, whose [ids] each [info] row names.
                         sql.CommandText = "CREATE TABLE [data] ([idd] INTEGER NOT NULL PRIMARY KEY, [dn] VARCHAR NOT NULL, [dd] VARCHAR NOT NULL, [dv] VARCHAR NOT NULL, [ds] INTEGER NOT NULL DEFAULT 0, [dg] INTEGER NOT NULL DEFAULT 0, [dfr] INTEGER NOT NULL DEFAULT 0, [dfd] INTEGER NOT NULL DEFAULT 0) WITHOUT ROWID;";
                         sql.ExecuteNonQuery();
                         sql.CommandText = "CREATE TABLE [soft] ([ids] INTEGER NOT NULL PRIMARY KEY, [sn] VARCHAR NOT NULL, [sd] VARCHAR NOT NULL, [sv] VARCHAR NOT NULL) WITHOUT ROWID;";
@@ -164,6 +169,11 @@ namespace Classes
                         sql.CommandText = "CREATE TABLE [hash] ([idh] INTEGER NOT NULL PRIMARY KEY, [ht] INTEGER NOT NULL DEFAULT 0, [sz] VARCHAR NOT NULL, [crc] VARCHAR NOT NULL, [md5] VARCHAR NOT NULL, [sha] VARCHAR NOT NULL) WITHOUT ROWID;";
                         sql.ExecuteNonQuery();
                         sql.CommandText = "CREATE INDEX [idx_ht] ON [hash] ([ht]);";
+                        sql.ExecuteNonQuery();
+                        // One row for each ROM and disk of each list of each stored version.
+                        sql.CommandText = "CREATE TABLE [info] ([idd] INTEGER NOT NULL, [ids] INTEGER NOT NULL, [idg] INTEGER NOT NULL, [idf] INTEGER NOT NULL, [idh] INTEGER NOT NULL);";
+                        sql.ExecuteNonQuery();
+                        sql.CommandText = "CREATE INDEX [idx_id] ON [info] ([idd]);";
                         sql.ExecuteNonQuery();
                         trs.Commit();
                     }

@@ -38,6 +38,8 @@ namespace Forms
 
         private string DB { get { return DFMInfo.DFT == DFType.SoftwareList ? DBInfo.SL : DBInfo.DFC; } }
 
+        private DBMode Mode { get { return DFMInfo.DFT == DFType.SoftwareList ? DBMode.SL : DBMode.DF; } }
+
         /// <summary>
         /// Reads the [data] rows of the shown catalog in the order LVCSI names.
         /// </summary>
@@ -82,7 +84,8 @@ namespace Forms
         }
 
         /// <summary>
-        /// Deletes the chosen versions in one transaction.
+        /// Deletes the chosen versions and their [info] rows in one transaction, then the values
+        /// that no stored version names any more.
         /// </summary>
         private void RemoveInfo(List<string> ids)
         {
@@ -93,15 +96,66 @@ namespace Forms
                 using (SQLiteCommand cmd = new SQLiteCommand(con))
                 {
                     cmd.Parameters.Add("@idd", DbType.Int64);
-                    cmd.CommandText = "DELETE FROM [data] WHERE [idd] = @idd;";
+                    cmd.CommandText = "DELETE FROM [info] WHERE [idd] = @idd; DELETE FROM [data] WHERE [idd] = @idd;";
                     foreach (string id in ids)
                     {
                         cmd.Parameters["@idd"].Value = long.Parse(id);
                         cmd.ExecuteNonQuery();
                     }
+                    cmd.Parameters.Clear();
+                    cmd.CommandText = "DELETE FROM [game] WHERE [idg] NOT IN (SELECT [idg] FROM [info]); " +
+                                      "DELETE FROM [file] WHERE [idf] NOT IN (SELECT [idf] FROM [info]); " +
+                                      "DELETE FROM [hash] WHERE [idh] NOT IN (SELECT [idh] FROM [info]);" +
+                                      (Mode == DBMode.SL ? " DELETE FROM [soft] WHERE [ids] NOT IN (SELECT [ids] FROM [info]);" : "");
+                    cmd.ExecuteNonQuery();
                     trs.Commit();
                 }
             }
+        }
+
+        private void ProgressInfo(int percent)
+        {
+            lblStatus.Text = percent + "%";
+            lblStatus.Refresh();
+        }
+
+        /// <summary>
+        /// Picks a datafile, or software lists through DataListInfo, and stores what is read as a
+        /// new version of the shown catalog.
+        /// </summary>
+        private void btnInsert_Click(object sender, EventArgs e)
+        {
+            List<string> files = new List<string>();
+            if (Mode == DBMode.SL)
+            {
+                using (DataListInfo dli = new DataListInfo(mSI))
+                {
+                    if (DlgBox.ShowDialog(dli, this) != DialogResult.OK || DFMInfo.List == null) return;
+                    foreach (DataRow dr in DFMInfo.List.Rows) files.Add(dr["fp"].ToString());
+                }
+            }
+            else
+            {
+                using (OpenFileDialog ofd = new OpenFileDialog())
+                {
+                    ofd.InitialDirectory = ConvertInfo.SetPath(mSI.LoadStrInfo("InitDir_InsertData", null), true);
+                    ofd.Filter = "Data Files (*.dat;*.xml)|*.dat;*.xml|All Files (*.*)|*.*";
+                    ofd.Title = "Choose Data File";
+                    if (DlgBox.ShowDialog(ofd, this) != DialogResult.OK) return;
+                    mSI.SaveItem("InitDir_InsertData", ConvertInfo.GetFilePath(ofd.FileName));
+                    files.Add(ofd.FileName);
+                }
+            }
+            if (files.Count == 0) return;
+
+            string error;
+            Cursor = Cursors.WaitCursor;
+            bool stored = DataFileStore.Insert(DB, Mode, files, out error, ProgressInfo);
+            Cursor = Cursors.Default;
+            lblStatus.Text = "";
+
+            if (!stored) ShowMessage(error);
+            LoadListInfo();
         }
 
         private void btnEdit_Click(object sender, EventArgs e)
@@ -193,7 +247,7 @@ namespace Forms
             mLVX.Columns.Add("Sets", 60, HorizontalAlignment.Right);
             mLVX.Columns.Add("ROMs", 60, HorizontalAlignment.Right);
             mLVX.Columns.Add("CHDs", 60, HorizontalAlignment.Right);
-            mLVX.Columns.Add("Added", 120, HorizontalAlignment.Right);
+            mLVX.Columns.Add("Added", 130, HorizontalAlignment.Right);
             mLVX.RetrieveVirtualItem += LVX_RetrieveVirtualItem;
             mLVX.ColumnClick += LVX_ColumnClick;
             mLVX.Resize += (s, e) => LVCSI.AdjustColumns(mLVX);
@@ -337,7 +391,7 @@ namespace Forms
             ttInfo.SetToolTip(cboDT, "Catalog");
             tlpCMD.Controls.Add(cboDT);
 
-            AddButton("btnInsert", "Insert", "Insert a new version", null);
+            AddButton("btnInsert", "Insert", "Insert a new version", btnInsert_Click);
             AddButton("btnEdit", "Edit", "Edit the selected version", btnEdit_Click);
             AddButton("btnRemove", "Remove", "Remove the selected versions", btnRemove_Click);
             AddButton("btnSave", "Save", "Save datafiles of the selected version", btnSave_Click);
