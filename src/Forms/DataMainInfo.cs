@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 using Classes;
@@ -77,7 +78,8 @@ namespace Forms
         private void ShowMessage(string info)
         {
             DFMInfo.MSG = info;
-            using (DataMessageInfo dmi = new DataMessageInfo(Math.Max(402, TextRenderer.MeasureText(info, Font).Width + 40)))
+            int width = Math.Min(Screen.FromControl(this).WorkingArea.Width, TextRenderer.MeasureText(info, Font).Width + 40);
+            using (DataMessageInfo dmi = new DataMessageInfo(Math.Max(402, width)))
             {
                 DlgBox.ShowDialog(dmi, this);
             }
@@ -189,8 +191,17 @@ namespace Forms
 
             using (DataListSave dls = new DataListSave(mSI, DB, ids[0]))
             {
-                DlgBox.ShowDialog(dls, this);
+                if (DlgBox.ShowDialog(dls, this) != DialogResult.OK) return;
             }
+
+            Cursor = Cursors.WaitCursor;
+            DataFileWrite.Save(DB, Mode);
+            Cursor = Cursors.Default;
+
+            List<string> info = new List<string>();
+            foreach (DataRow dr in DDInfo.Data.Rows)
+                info.Add(dr["ds"].ToString() == "Done" ? Path.GetFileName(dr["dp"].ToString()) : dr["dp"] + ": " + dr["ds"]);
+            ShowMessage(info.Count > 0 ? "Saved: " + string.Join(" | ", info) : "Nothing to write.");
         }
 
         private void btnAbout_Click(object sender, EventArgs e)
