@@ -314,7 +314,7 @@ namespace Forms
         private Label lblStatus;
         private ComboBox cboDT;
 
-        private Button AddButton(string name, string text, string tip, EventHandler click)
+        private void AddButton(string name, string text, string tip, EventHandler click)
         {
             Button btn = new Button();
             btn.Name = name;
@@ -324,7 +324,6 @@ namespace Forms
             btn.Click += click;
             ttInfo.SetToolTip(btn, tip);
             tlpCMD.Controls.Add(btn);
-            return btn;
         }
 
         private void InitializeComponent()

@@ -15,6 +15,7 @@ namespace Forms
     /// </summary>
     public class DataRemoveInfo : Form
     {
+        const string mPass = "DB_PASSWORD_PLACEHOLDER";
         private DataTable mDT = null;
         private string mDB = string.Empty;
 
