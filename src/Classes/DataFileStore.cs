@@ -70,12 +70,10 @@ namespace Classes
                         }
 
                         if (header == null) header = dfi.Header;
-                        string ids = "0";
                         if (sl)
                         {
                             string name = dfi.Header != null ? dfi.Header.Name : ConvertInfo.GetFileName(f);
-                            ids = StoreInfo(soft, DFMInfo.ExistHSoft, ref ns, name, dfi.Header?.Description, "");
-                            info.Parameters["@ids"].Value = ids;
+                            info.Parameters["@ids"].Value = StoreInfo(soft, DFMInfo.ExistHSoft, ref ns, name, dfi.Header?.Description, "");
                         }
 
                         foreach (GameInfo g in dfi.Game)
