@@ -108,4 +108,38 @@ public class MainWindowTests : IDisposable
         Assert.Equal(4, StoreTests.Count(DBInfo.DFC, "SELECT COUNT(*) FROM [info];"));
         Assert.Equal(4, StoreTests.Count(DBInfo.DFC, "SELECT COUNT(*) FROM [hash];"));
     }
+
+    /// <summary>
+    /// Saves the version described as dd with the full and update boxes checked, and returns
+    /// the main window's message.
+    /// </summary>
+    private static string Save(string dd)
+    {
+        using (DataMainInfo main = new DataMainInfo())
+        {
+            main.Show();
+            ListViewX lvx = Find<ListViewX>(main);
+            for (int i = 0; i < lvx.VirtualListSize; i++) if (lvx.Items[i].Text == dd) lvx.Items[i].Selected = true;
+            ConfirmNext<DataListSave>(dlg => Find<CheckBox>(dlg, "chkSDA").Checked = Find<CheckBox>(dlg, "chkSUA").Checked = true);
+            string msg = null;
+            ConfirmNext<DataMessageInfo>(dlg => msg = DFMInfo.MSG);
+            Find<Button>(main, "btnSave").PerformClick();
+            return msg;
+        }
+    }
+
+    [Fact]
+    public void ASaveWithNoSourceVersionLeavesTheNextSaveWorking()
+    {
+        DBInfo.DBExist(DBInfo.DFC, DBMode.DF);
+        using (ReaderTests files = new ReaderTests())
+        {
+            StoreTests.Insert(DBInfo.DFC, DBMode.DF, files.Write("v1.dat", ReaderTests.NFO));
+            Assert.StartsWith("Saved: Test Set (v1) - Full - ROMs + CHDs.xml", Save("Test Set (v1)"));
+
+            StoreTests.Insert(DBInfo.DFC, DBMode.DF, files.Write("v2.dat", ReaderTests.NFO.Replace("1a2b3c4d", "99999999").Replace("version 1", "version 2")));
+            Assert.Contains("Test Set (v1) to Test Set (v2) - Update - ROMs + CHDs.xml", Save("Test Set (v2)"));
+        }
+        Assert.True(File.Exists(Path.Combine(mDir, "Test Set (v1) to Test Set (v2) - Update - ROMs + CHDs.xml")));
+    }
 }

@@ -25,10 +25,13 @@ namespace Classes
             }
         }
 
+        /// <summary>
+        /// A key stored with an empty value, as a saved null is, reads as not set.
+        /// </summary>
         public string LoadStrInfo(string key, string value)
         {
             string s;
-            return mItems.TryGetValue(key, out s) ? s : value;
+            return mItems.TryGetValue(key, out s) && s != "" ? s : value;
         }
 
         public void SaveItem(string key, object value)
