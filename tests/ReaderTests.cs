@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
 using Classes;
 using Xunit;
 
@@ -105,6 +107,62 @@ public class ReaderTests : IDisposable
     }
 
     [Fact]
+    public void DataFileReadEndsAtATextFileWhoseLastBlockIsNotClosed()
+    {
+        using (DataFileRead dfr = new DataFileRead())
+        {
+            DataFileInfo dfi = null;
+            string error;
+            string file = Write("set.dat", NFO.Substring(0, NFO.LastIndexOf(')')));
+            Task<bool> read = Task.Run(() => dfr.Process(file, out dfi, out error));
+            Assert.True(read.Wait(10000));
+            Assert.True(read.Result);
+            Assert.Equal(new[] { "gamea", "gameb" }, dfi.Game.Select(g => g.Name));
+        }
+    }
+
+    [Fact]
+    public void DataFileReadForgetsRomNamesOfAnEarlierRun()
+    {
+        DFInfo.RemoveDupes = true;
+        DFInfo.RemoveSameName = true;
+        string file = Write("set.dat", NFO);
+        for (int run = 0; run < 2; run++)
+            using (DataFileRead dfr = new DataFileRead())
+            {
+                DataFileInfo dfi;
+                string error;
+                Assert.True(dfr.Process(file, out dfi, out error));
+                Assert.Equal(new[] { "a1.bin", "a2.bin" }, dfi.Game[0].ROM.Select(r => r.Name));
+            }
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void RemoveDupesKeepsALaterGameNamedAfterARemovedOne(bool list)
+    {
+        // gameb's only ROM repeats gamea's CRC in capitals: the read keeps it, and the removal of
+        // duplicates, which compares hashes in lower case, drops it with gameb. The second gameb is new.
+        var games = new[] { "gamea|a.bin|aaaaaaaa", "gameb|b.bin|AAAAAAAA", "gamec|c.bin|cccccccc", "gameb|b2.bin|bbbbbbbb" }.Select(g => g.Split('|'));
+        string text = list
+            ? List.Substring(0, List.IndexOf("\t<software")) + string.Concat(games.Select(g =>
+                "\t<software name=\"" + g[0] + "\">\n\t\t<rom name=\"" + g[1] + "\" size=\"16\" crc=\"" + g[2] + "\"/>\n\t</software>\n")) + "</softwarelist>\n"
+            : string.Concat(games.Select(g => "game (\n\tname " + g[0] + "\n\trom ( name " + g[1] + " size 16 crc " + g[2] + " )\n)\n"));
+        DFInfo.RemoveDupes = true;
+        using (DataFileRead dfr = new DataFileRead())
+        using (DataListRead dlr = new DataListRead())
+        {
+            DataFileInfo dfi;
+            string error;
+            string file = Write(list ? "nes.xml" : "set.dat", text);
+            Assert.True(list ? dlr.Process(file, out dfi, out error) : dfr.Process(file, out dfi, out error));
+            Assert.Equal(new[] { "gamea", "gamec", "gameb" }, dfi.Game.Select(g => g.Name));
+            Assert.Equal(new[] { "b2.bin" }, dfi.Game[2].ROM.Select(r => r.Name));
+        }
+    }
+
+    [Fact]
     public void DataListReadJoinsContinuePiecesAndNamesHeaderAfterFile()
     {
         using (DataListRead dlr = new DataListRead())
@@ -118,6 +176,20 @@ public class ReaderTests : IDisposable
             Assert.Equal("Acme", soft.Manufacturer);
             Assert.Equal(new[] { "s1.prg", "s1.chr" }, soft.ROM.Select(r => r.Name));
             Assert.Equal(new[] { "0x000200", "512" }, soft.ROM.Select(r => r.Size));
+        }
+    }
+
+    [Fact]
+    public void DataListReadReadsBytesKeepingTheHeaderNameAndSkippingAContinuationWithNoRomBefore()
+    {
+        string text = List.Replace("name=\"s1.prg\" size=\"0x100\" crc=\"3c4d5e6f\" offset=\"0\"", "size=\"0x100\" offset=\"0\" loadflag=\"continue\"");
+        using (DataListRead dlr = new DataListRead())
+        {
+            DataFileInfo dfi;
+            string error;
+            Assert.True(dlr.Process(Encoding.UTF8.GetBytes(text), out dfi, out error));
+            Assert.Equal("famicom", dfi.Header.Name);
+            Assert.Equal(new[] { "512" }, dfi.Game.Single().ROM.Select(r => r.Size));
         }
     }
 

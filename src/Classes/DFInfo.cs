@@ -71,8 +71,7 @@ namespace Classes
 		}
 
 		/// <summary>
-		/// dispose=true sets every set to null, and the Exist checks then throw. ROMName is never
-		/// reset here, so ROM names carry over between runs.
+		/// dispose=true sets every set to null, and the Exist checks then throw.
 		/// </summary>
 		public static void ClearHashInfo( bool dispose = false )
 		{
@@ -140,6 +139,14 @@ namespace Classes
 				if ( !dispose ) {ROMSHA1 = new HashSet<string>();}
 			}
 
+			if ( ROMName != null ) {
+				ROMName.Clear();
+				if ( dispose ) {ROMName = null;}
+			}
+			else {
+				if ( !dispose ) {ROMName = new HashSet<string>();}
+			}
+
 			if ( SampleName != null ) {
 				SampleName.Clear();
 				if ( dispose ) {SampleName = null;}
@@ -171,11 +178,11 @@ namespace Classes
 		}
 
 		/// <summary>
-		/// A null checksum never counts as a duplicate and is not recorded.
+		/// A null or empty checksum never counts as a duplicate and is not recorded.
 		/// </summary>
 		public static bool ExistDiskSHA1( string value )
 		{
-			if ( value != null ) {
+			if ( !string.IsNullOrEmpty(value) ) {
 				if ( DiskSHA1.Contains(value) ) { return true; }
 				if ( RemoveDupes ) {DiskSHA1.Add(value);}
 			}
@@ -184,7 +191,7 @@ namespace Classes
 
 		public static bool ExistDiskMD5( string value )
 		{
-			if ( value != null ) {
+			if ( !string.IsNullOrEmpty(value) ) {
 				if ( DiskMD5.Contains(value) ) { return true; }
 				if ( RemoveDupes ) {DiskMD5.Add(value);}
 			}
@@ -200,7 +207,7 @@ namespace Classes
 
 		public static bool ExistROMCRC( string value )
 		{
-			if ( value != null ) {
+			if ( !string.IsNullOrEmpty(value) ) {
 				if ( ROMCRC.Contains(value) ) { return true; }
 				if ( RemoveDupes ) {ROMCRC.Add(value);}
 			}
@@ -209,7 +216,7 @@ namespace Classes
 
 		public static bool ExistROMMD5( string value )
 		{
-			if ( value != null ) {
+			if ( !string.IsNullOrEmpty(value) ) {
 				if ( ROMMD5.Contains(value) ) { return true; }
 				if ( RemoveDupes ) {ROMMD5.Add(value);}
 			}
@@ -218,7 +225,7 @@ namespace Classes
 
 		public static bool ExistROMSHA1( string value )
 		{
-			if ( value != null ) {
+			if ( !string.IsNullOrEmpty(value) ) {
 				if ( ROMSHA1.Contains(value) ) { return true; }
 				if ( RemoveDupes ) {ROMSHA1.Add(value);}
 			}

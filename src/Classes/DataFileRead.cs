@@ -384,7 +384,7 @@ namespace Classes {
         /// to the game, counted in i and added to the size total.
         /// </summary>
         private void AddROM(ref int i) {
-            if (mRI.Name == null) 
+            if (string.IsNullOrEmpty(mRI.Name)) 
                 return;
             if (DFInfo.RemoveNoDump && mRI.Status != null && mRI.Status == "nodump")
                 return;
@@ -437,10 +437,10 @@ namespace Classes {
         }
 
         /// <summary>
-        /// Reads one game block line by line until a line that is exactly ")". The game is added
-        /// only if at least one ROM, disk or sample survived the filters, so empty games never
-        /// reach mDFI. When bios is true the block was a "resource", and the game is flagged as
-        /// BIOS.
+        /// Reads one game block line by line until a line that is exactly ")", or the end of the
+        /// file. The game is added only if at least one ROM, disk or sample survived the filters,
+        /// so empty games never reach mDFI. When bios is true the block was a "resource", and the
+        /// game is flagged as BIOS.
         /// </summary>
         private bool NFOGameInfo(bool bios = false) {
 
@@ -452,7 +452,7 @@ namespace Classes {
             mGI.Clear("", false);
 
             if (bios) mGI.IsBIOS = "yes";
-            while (mDFP.Data != ")") {
+            while (mDFP.Data != null && mDFP.Data != ")") {
                 switch (mDFP.ID) {
                     case "name":
                         if ((mGI.Name = NFOIDE()) == null) return false;
@@ -503,15 +503,15 @@ namespace Classes {
         }
 
         /// <summary>
-        /// Reads the "clrmamepro" header block up to its ")" line. A header without a name is
-        /// discarded.
+        /// Reads the "clrmamepro" header block up to its ")" line, or the end of the file. A
+        /// header without a name is discarded.
         /// </summary>
         private bool NFOHeaderInfo() {
 
             NFOReadInfo();
 
             mHI.Clear("");
-            while (mDFP.Data != ")") {
+            while (mDFP.Data != null && mDFP.Data != ")") {
                 switch (mDFP.ID) {
                     case "name":
                         if ((mHI.Name = NFOIDE()) == null) return false;
@@ -588,9 +588,10 @@ namespace Classes {
 
         /// <summary>
         /// Reads up to the element's end tag and returns the last text node found, or "" when there
-        /// is none. This leaves the reader on the end tag.
+        /// is none. This leaves the reader on the end tag, or on a self-closing element.
         /// </summary>
         private string XMLIDE(string data = null) {
+            if (mXR.IsEmptyElement) return "";
             while (mXR.Read()) {
                 if (mXR.NodeType == XmlNodeType.Text) data = mXR.Value;
                 else if (mXR.NodeType == XmlNodeType.EndElement) break;
@@ -1047,8 +1048,9 @@ namespace Classes {
 					}
 
 					// Samples are not counted, so a game holding only samples is removed at this
-					// point.
+					// point, and its name is freed so that a later game of that name is kept.
 					if (d + s == 0){
+						DFMInfo.HGame.Remove(n);
 						mDFI.Game.RemoveAt(p);
 						p--;
 						t--;

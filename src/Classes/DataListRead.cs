@@ -223,6 +223,7 @@ namespace Classes
         /// </summary>
         string XMLIDE(string data = null)
         {
+            if (mXR.IsEmptyElement) return "";
             while (mXR.Read())
             {
                 if (mXR.NodeType == XmlNodeType.Text) data = mXR.Value;
@@ -270,9 +271,9 @@ namespace Classes
             }
             catch
             {
-                // mFS is null when the input came from a byte array or a caller's stream, so this
-                // log line can throw in that case.
-                Console.WriteLine("SL: " + mFS.Name + " | Game: " + mGI.Name);
+                // mFS is null when the input came from a byte array or a caller's stream, and the
+                // log line then names no file.
+                Console.WriteLine("SL: " + mFS?.Name + " | Game: " + mGI.Name);
             }
         }
         bool XMLROMInfo()
@@ -367,7 +368,8 @@ namespace Classes
         void XMLHeaderNameInfo()
         {
             string cn = ConvertInfo.GetFileName(mFS.Name);
-            // The header name is always replaced by the file's name. A mismatch is only logged.
+            // A catalog read from a file has its header name replaced by the file's name. A
+            // mismatch is only logged.
             if (mHI.Name != cn) Console.WriteLine("Wrong header name in " + mFS.Name);
             mHI.Name = cn;
         }
@@ -379,7 +381,7 @@ namespace Classes
             mHI.Description = XMLIDA("description");
             if (!String.IsNullOrEmpty(mHI.Name))
             {
-                XMLHeaderNameInfo();
+                if (mFS != null) XMLHeaderNameInfo();
                 mDFI.Header = mHI;
             }
             return true;
@@ -692,8 +694,8 @@ namespace Classes
 
                     // cn and dn were reduced on each removal, so they hold the number of files
                     // kept. A game left with no ROMs or disks is removed, even if it still has
-                    // samples.
-                    if (cn + dn == 0) { mDFI.Game.RemoveAt(g); g--; gn--; } // delete empty file rom and disk
+                    // samples, and its name is freed so that a later game of that name is kept.
+                    if (cn + dn == 0) { DFMInfo.HGame.Remove(gs); mDFI.Game.RemoveAt(g); g--; gn--; } // delete empty file rom and disk
                 }
             }
             DFMInfo.ClearHash(false);
