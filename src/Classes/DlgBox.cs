@@ -48,9 +48,7 @@ namespace Classes
                 ? System.IntPtr.Zero : owner.Handle;
             // Установка инициализации перемещения диалогового окна в ожидание.
             CenterWindow centerWindow = new CenterWindow(hWndParent);
-            // The owner only supplies the handle to CenterWindow; the dialog itself is shown
-            // without an owner argument.
-            DialogResult result = dlg.ShowDialog();
+            DialogResult result = dlg.ShowDialog(owner);
             // Обработка инициализации перемещения диалогового окна.
             centerWindow.Dispose();
 
@@ -91,9 +89,7 @@ namespace Classes
                 ? System.IntPtr.Zero : owner.Handle;
             // Установка инициализации перемещения диалогового окна в ожидание.
             CenterWindow centerWindow = new CenterWindow(hWndParent);
-            // Here too the owner is not passed to ShowDialog; it only sets the handle given to
-            // CenterWindow.
-            DialogResult result = form.ShowDialog();
+            DialogResult result = form.ShowDialog(owner);
             // Обработка инициализации перемещения диалогового окна.
             centerWindow.Dispose();
 

@@ -59,6 +59,8 @@ namespace Classes
 		/// </summary>
 		public bool Equals(GameInfo g) { return Name == g.Name; }
 
+		public override int GetHashCode() { return Name != null ? Name.GetHashCode() : 0; }
+
 		/// <summary>
 		/// Throws InvalidCastException if obj is not a GameInfo, and NullReferenceException if
 		/// either Name is null.

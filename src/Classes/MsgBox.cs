@@ -339,12 +339,18 @@ namespace Classes
             CenterWindow centerWindow = new CenterWindow(hWndParent);
 
             // With an owner set, MessageBox.Show does not accept the service-notification and
-            // desktop-only options and throws for them. CenterWindow is then still disposed only
-            // if Show returns.
-            DialogResult result = MessageBox.Show(owner, text, caption,
-                buttons, icon, defaultButton, options);
-            // Обработка инициализации перемещения диалогового окна.
-            centerWindow.Dispose();
+            // desktop-only options and throws for them. CenterWindow is disposed either way.
+            DialogResult result;
+            try
+            {
+                result = MessageBox.Show(owner, text, caption,
+                    buttons, icon, defaultButton, options);
+            }
+            finally
+            {
+                // Обработка инициализации перемещения диалогового окна.
+                centerWindow.Dispose();
+            }
 
             return result;
         }

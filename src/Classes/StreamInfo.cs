@@ -6,9 +6,10 @@ namespace Classes
     {
         public static void SaveToFile(string file, byte[] data)
         {
-            // File.Create overwrites an existing file. A write error leaves both handles open.
-            FileStream fsT = File.Create(file); BinaryWriter bwT = new BinaryWriter(fsT);
-            bwT.Write(data); bwT.Close(); fsT.Close();
+            // File.Create overwrites an existing file. Both handles are closed even if the write
+            // fails.
+            using (FileStream fsT = File.Create(file)) using (BinaryWriter bwT = new BinaryWriter(fsT))
+                bwT.Write(data);
         }
         public static void SaveToFile(string file, string info)
         {

@@ -95,7 +95,7 @@ namespace Forms
                             sqlCmd.ExecuteNonQuery();
 
                             // If the update throws, the transaction is disposed without Commit and
-                            // rolled back. The catch below then returns false.
+                            // rolled back. The catch below then shows the error and returns false.
                             sqlTrn.Commit();
                         }
                     }
@@ -103,8 +103,9 @@ namespace Forms
 
                 return true;
             }
-            catch
+            catch (Exception e)
             {
+                MsgBox.Show(this, e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
@@ -169,8 +170,8 @@ namespace Forms
 
         private void mPBXP_Click(object sender, EventArgs e)
         {
-            // The dialog closes with OK only after a successful save. On failure it stays open
-            // with no message.
+            // The dialog closes with OK only after a successful save. On failure it stays open,
+            // showing the database error if there was one.
             if(ProcessDataInfo()) { DialogResult = DialogResult.OK; }
         }
         private void mPBXC_Click(object sender, EventArgs e)
