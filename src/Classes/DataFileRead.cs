@@ -553,7 +553,7 @@ namespace Classes {
                 };
                 // The encoding is chosen from the first-line sniff. Without a UTF-8 declaration,
                 // the StreamReader defaults apply.
-                mSR = (!DFInfo.IsUTF8 ? new StreamReader(mPS) : mSR = new StreamReader(mPS, Encoding.UTF8));
+                mSR = (!DFInfo.IsUTF8 ? new StreamReader(mPS) : new StreamReader(mPS, Encoding.UTF8));
                 mDFP.Progress = 0;
 
                 NFOReadInfo();

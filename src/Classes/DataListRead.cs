@@ -606,7 +606,7 @@ namespace Classes
             int gn = mDFI.Game.Count, cn = 0, dn = 0;
             string gs = "";
             int ge = 0;
-            string detail = "";
+            string firstIndex = "";
             bool found = false;
 
             DFHash dl, dh;
@@ -615,10 +615,10 @@ namespace Classes
                 // A null game name throws here.
                 gs = mDFI.Game[g].Name.ToLower();
 
-                ge = g; found = false; detail = g.ToString();
-                // On the first sight of a name, detail is preloaded with g so that this game's
-                // index is kept. A later game of the same name gets that index back in ge.
-                if (DFMInfo.ExistHGame(gs, ref detail)) { ge = Int32.Parse(detail); found = true; }
+                ge = g; found = false; firstIndex = g.ToString();
+                // On the first sight of a name, firstIndex is preloaded with g so that this
+                // game's index is kept. A later game of the same name gets that index back in ge.
+                if (DFMInfo.ExistHGame(gs, ref firstIndex)) { ge = Int32.Parse(firstIndex); found = true; }
 
                 // FILE
                 if (found)
