@@ -52,8 +52,7 @@ namespace Forms
 
         catch (Exception e)
         {
-          var ex = e;
-          _ = MsgBox.Show(this, ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+          MsgBox.Show(this, e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         // Reset on each pass so a failed GetFiles never yields the previous folder's files.
@@ -66,8 +65,7 @@ namespace Forms
 
         catch (Exception e)
         {
-          var ex = e;
-          _ = MsgBox.Show(this, ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+          MsgBox.Show(this, e.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         if (files != null)
@@ -77,7 +75,6 @@ namespace Forms
             yield return files[i];
           }
         }
-        files = null;
       }
     }
 
@@ -115,8 +112,6 @@ namespace Forms
 
               mDT.Rows.Add(dr);
             }
-
-            dr = null;
           }
         }
 
@@ -173,7 +168,7 @@ namespace Forms
       {
         // The first picked file's folder is saved as the next starting directory, and this happens
         // only after the list has loaded.
-        if (ofdInfo.FileNames.Count() > 0)
+        if (ofdInfo.FileNames.Length > 0)
         {
           file_path = ConvertInfo.GetFilePath(ofdInfo.FileNames[0]);
           DFMInfo.List = ConvertToDataTable(ofdInfo.FileNames);
@@ -254,17 +249,12 @@ namespace Forms
     {
       // DoubleBuffered TableLayoutPanel
 
-      TableLayoutPanel x = tlpForm;
-      x.DoubleBuffered(true);
-
-      TableLayoutPanel y = tlpBTN;
-      y.DoubleBuffered(true);
-
-      TableLayoutPanel z = tlpInfo;
-      z.DoubleBuffered(true);
+      tlpForm.DoubleBuffered(true);
+      tlpBTN.DoubleBuffered(true);
+      tlpInfo.DoubleBuffered(true);
     }
 
-    private void DataInsertListInfo_Load(object sender, EventArgs e)
+    private void DataListInfo_Load(object sender, EventArgs e)
     {
       LoadTLP();
       LoadButtonInfo();
@@ -376,7 +366,7 @@ namespace Forms
       ShowIcon = false;
       ShowInTaskbar = false;
       StartPosition = FormStartPosition.CenterParent;
-      Load += DataInsertListInfo_Load;
+      Load += DataListInfo_Load;
       tlpForm.ResumeLayout(false);
       tlpBTN.ResumeLayout(false);
       ResumeLayout(false);

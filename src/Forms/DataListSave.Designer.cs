@@ -572,7 +572,7 @@ namespace Forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Load += new System.EventHandler(this.DataSaveInfo_Load);
+            this.Load += new System.EventHandler(this.DataListSave_Load);
             this.tlpInfo.ResumeLayout(false);
             this.tlpAS.ResumeLayout(false);
             this.tlpDS.ResumeLayout(false);

@@ -320,7 +320,7 @@ namespace Forms
             LoadComboBox();
         }
 
-        private void DataSaveInfo_Load(object sender, EventArgs e)
+        private void DataListSave_Load(object sender, EventArgs e)
         {
             // The order matters here. LoadCHK restores the boxes first, and LoadCBO may then
             // disable the update and rollback boxes when there is no source snapshot.

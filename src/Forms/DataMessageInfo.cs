@@ -49,14 +49,9 @@ namespace Forms
     {
       // DoubleBuffered TableLayoutPanel
 
-      TableLayoutPanel x = tlpForm;
-      x.DoubleBuffered(true);
-
-      TableLayoutPanel y = tlpBTN;
-      y.DoubleBuffered(true);
-
-      TableLayoutPanel z = tlpInfo;
-      z.DoubleBuffered(true);
+      tlpForm.DoubleBuffered(true);
+      tlpBTN.DoubleBuffered(true);
+      tlpInfo.DoubleBuffered(true);
     }
 
     /// <summary>
